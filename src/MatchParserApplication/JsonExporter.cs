@@ -21,6 +21,7 @@ namespace MatchParserApplication
 			Replay replay = result.Item2;
 			GameData gameData = new GameData(replay.Map, replay.MapSize, replay.ReplayLength.ToString(), replay.ReplayLength.TotalSeconds);
 			List<Unit> heroes = replay.Units.Where(u => u.Group == Unit.UnitGroup.Hero).ToList();
+			ILookup<Player, Unit> heroesOf = heroes.ToLookup(u => u.PlayerControlledBy);
 
 			foreach (Player player in replay.Players)
 			{
@@ -33,7 +34,7 @@ namespace MatchParserApplication
 
 				for (int i = 0; i < replay.Players.Length; i++)
 				{
-					List<Unit> units = heroes.Where(u => u.PlayerControlledBy == replay.Players[i]).ToList();
+					IEnumerable<Unit> units = heroesOf[replay.Players[i]];
 					bool isDead = !units.Any(u => Seconds(u.TimeSpanBorn) <= second && (u.TimeSpanDied == null || Seconds(u.TimeSpanDied.Value) > second));
 					Position position = units.SelectMany(u => u.Positions).Where(p => Seconds(p.TimeSpan) <= second).OrderBy(p => p.TimeSpan).LastOrDefault();
 
@@ -50,7 +51,7 @@ namespace MatchParserApplication
 				gameData.TeamLevels[key] = replay.TeamLevels[team].OrderBy(l => l.Key).Select(l => Seconds(l.Value)).ToList();
 				gameData.TeamStructureDestruction[key] = replay.Units.Where(u => u.Group == Unit.UnitGroup.Structures && u.Team == team && u.TimeSpanDied != null).OrderBy(u => u.TimeSpanDied)
 					.Select(u => new StructureDestructionData(u.Name, Seconds(u.TimeSpanDied.Value), u.PointDied)).ToList();
-				gameData.TeamPlayerDeaths[key] = replay.Players.Where(p => p.Team == team).ToDictionary(p => p.Character, p => heroes.Where(u => u.PlayerControlledBy == p && u.TimeSpanDied != null).OrderBy(u => u.TimeSpanDied)
+				gameData.TeamPlayerDeaths[key] = replay.Players.Where(p => p.Team == team).ToDictionary(p => p.Character, p => heroesOf[p].Where(u => u.TimeSpanDied != null).OrderBy(u => u.TimeSpanDied)
 					.Select(u => new TimestepPositionTouple(Seconds(u.TimeSpanDied.Value), u.PointDied)).ToList());
 				gameData.TeamObjectives[key] = replay.TeamObjectives[team].OrderBy(o => o.TimeSpan).Select(o => new ObjectiveData(o.TeamObjectiveType.ToString(), Seconds(o.TimeSpan))).ToList();
 			}
