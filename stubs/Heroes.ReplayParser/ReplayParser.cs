@@ -79,35 +79,35 @@ namespace Heroes.ReplayParser
 						continue;
 					}
 
-					string[] f = line.Split(' ');
+					string[] fields = line.Split(' ');
 
-					switch (f[0])
+					switch (fields[0])
 					{
 						case "Map":
-							replay.MapSize = ToPoint(f[1], f[2]);
-							replay.ReplayLength = Seconds(f[3]);
-							replay.Map = string.Join(" ", f, 4, f.Length - 4);
+							replay.MapSize = ToPoint(fields[1], fields[2]);
+							replay.ReplayLength = Seconds(fields[3]);
+							replay.Map = string.Join(" ", fields, 4, fields.Length - 4);
 							break;
 						case "Player":
-							players.Add(new Player { Team = int.Parse(f[1]), IsWinner = bool.Parse(f[2]), Character = string.Join(" ", f, 3, f.Length - 3) });
+							players.Add(new Player { Team = int.Parse(fields[1]), IsWinner = bool.Parse(fields[2]), Character = string.Join(" ", fields, 3, fields.Length - 3) });
 							break;
 						case "Unit":
-							int player = int.Parse(f[3]);
-							unit = new Unit { Group = (Unit.UnitGroup)Enum.Parse(typeof(Unit.UnitGroup), f[1]), Team = int.Parse(f[2]), PlayerControlledBy = player == -1 ? null : players[player], TimeSpanBorn = Seconds(f[4]), Name = string.Join(" ", f, 5, f.Length - 5) };
+							int player = int.Parse(fields[3]);
+							unit = new Unit { Group = (Unit.UnitGroup)Enum.Parse(typeof(Unit.UnitGroup), fields[1]), Team = int.Parse(fields[2]), PlayerControlledBy = player == -1 ? null : players[player], TimeSpanBorn = Seconds(fields[4]), Name = string.Join(" ", fields, 5, fields.Length - 5) };
 							replay.Units.Add(unit);
 							break;
 						case "Position":
-							unit.Positions.Add(new Position { TimeSpan = Seconds(f[1]), Point = ToPoint(f[2], f[3]) });
+							unit.Positions.Add(new Position { TimeSpan = Seconds(fields[1]), Point = ToPoint(fields[2], fields[3]) });
 							break;
 						case "Died":
-							unit.TimeSpanDied = Seconds(f[1]);
-							unit.PointDied = ToPoint(f[2], f[3]);
+							unit.TimeSpanDied = Seconds(fields[1]);
+							unit.PointDied = ToPoint(fields[2], fields[3]);
 							break;
 						case "Level":
-							replay.TeamLevels[int.Parse(f[1])].Add(int.Parse(f[2]), Seconds(f[3]));
+							replay.TeamLevels[int.Parse(fields[1])].Add(int.Parse(fields[2]), Seconds(fields[3]));
 							break;
 						case "Objective":
-							replay.TeamObjectives[int.Parse(f[1])].Add(new TeamObjective { TimeSpan = Seconds(f[2]), TeamObjectiveType = (TeamObjectiveType)Enum.Parse(typeof(TeamObjectiveType), f[3]) });
+							replay.TeamObjectives[int.Parse(fields[1])].Add(new TeamObjective { TimeSpan = Seconds(fields[2]), TeamObjectiveType = (TeamObjectiveType)Enum.Parse(typeof(TeamObjectiveType), fields[3]) });
 							break;
 						default:
 							throw new FormatException(line);
